@@ -1,0 +1,30 @@
+using System;
+using System.Linq;
+using Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule;
+using Ixbetix.CruiseControlNet.FacadeInterface.RepositoryModule;
+using Ixbetix.CruiseControlNet.Infrastructure.Aop.WrapAttribute;
+
+namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
+{
+    public class TriggerRepository : ITriggerRepository
+    {
+        private IProjectRepository ProjectRepository { get; set; }
+
+        public TriggerRepository()
+        {
+            ProjectRepository = new ProjectRepository();
+        }
+
+        [ExceptionMessageBox]
+        [LogException]
+        [NotThrowException]
+        public Trigger GetTriggerById(CruiseControl cruiseControl, Guid projectId, Guid id)
+        {
+            // A project id that matches nothing gives null here, and reading its Triggers then
+            // throws.
+            var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
+            return
+                project.Triggers.Cast<Trigger>().Where(trigger => trigger.Id == id).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.Xml.Serialization;
+using System.ComponentModel;
+
+namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
+{
+    /// <summary>
+    /// Trigger that fires a fixed number of seconds after each integration cycle ends.
+    /// </summary>
+    public class IntervalTrigger:Trigger
+    {
+        /// <summary>
+        /// DefaultValue only informs the editor and the serializer's default check; the constructor
+        /// does not set Name, so it starts null.
+        /// </summary>
+        [Category("Basic")]
+        [DefaultValue("IntervalTrigger")]
+        [Description("The name of the trigger. This name is passed to external tools as a means to identify the trigger that requested the build.")]
+        [XmlAttribute("name")]
+        public string Name { get; set; }
+
+        [Category("Basic")]
+        [Description("The delay (in seconds) from CCNet startup to the first check for modifications. Note: Defaults to the IntervalSettings value.")]
+        [XmlAttribute("initialSeconds")]
+        public int InitialSeconds { get; set; }
+
+        /// <summary>
+        /// The constructor does not assign 60, so a new instance holds 0 until set.
+        /// </summary>
+        [Category("Basic")]
+        [DefaultValue(60)]
+        [Description("The number of seconds after an integration cycle completes before triggering the next integration cycle.")]
+        [XmlAttribute("seconds")]
+        public int Seconds { get; set; }
+
+        public IntervalTrigger()
+            : base(TriggerType.IntervalTrigger)
+        {
+        }
+    }
+}

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Ixbetix.CruiseControlNet.FacadeInterface;
 using Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule;
-using InternalPermission = Ixbetix.CruiseControlNet.Infrastructure.ConfigurationModule.Permission;
+using InternalPermission = Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule.Permission;
 
 namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
 {

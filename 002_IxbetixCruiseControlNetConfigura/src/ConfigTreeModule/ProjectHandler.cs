@@ -99,7 +99,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
                                     case PublisherType.Email:
                                         treeNodesBuilder.BuildEmailNode(publisher, publishersTreeNode, project.Id);
                                         break;
-                                    case PublisherType.CleanArtifacts:
+                                    case PublisherType.ArtifactCleanup:
                                         treeNodesBuilder.BuildArtifactCleanupNode(publisher, publishersTreeNode, project.Id);
                                         break;
                                 }

@@ -98,11 +98,11 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
             };
             switch (user.Type)
             {
-                case SecurityUserType.Ldap:
+                case SecurityUserType.LdapUser:
                     // Users of a type matching no case get no Tag and are still added.
                     securityUserTreeNode.Tag = new TreeNodeIndentity(TreeNodeType.LdapUser, user.Id.ToString());
                     break;
-                case SecurityUserType.Password:
+                case SecurityUserType.PasswordUser:
                     securityUserTreeNode.Tag = new TreeNodeIndentity(TreeNodeType.PasswordUser, user.Id.ToString());
                     break;
                 case SecurityUserType.UserName:
@@ -257,12 +257,12 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
                 // security node.
                 switch (project.Security.Type)
                 {
-                    case SecurityType.Permission:
+                    case SecurityType.DefaultProjectSecurity:
                         BuildPermissionsNode(project, securityTreeNode);
                         break;
-                    case SecurityType.Security:
+                    case SecurityType.InheritedProjectSecurity:
                         break;
-                    case SecurityType.Ldap:
+                    case SecurityType.NullProjectSecurity:
                         break;
                     default:
                         break;
@@ -409,11 +409,11 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
                 triggerTreeNode = new TreeNode();
                 switch (trigger.Type)
                 {
-                    case TriggerType.Interval:
+                    case TriggerType.IntervalTrigger:
                         triggerTreeNode.Text = Resource.TreeNode_IntervalTrigger;
                         triggerTreeNode.Name = Resource.TreeNode_IntervalTrigger;
                         break;
-                    case TriggerType.Cron:
+                    case TriggerType.CronTrigger:
                         triggerTreeNode.Text = Resource.TreeNode_CronTrigger;
                         triggerTreeNode.Name = Resource.TreeNode_CronTrigger;
                         break;
@@ -540,7 +540,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
                     // Publishers of any other type are skipped and get no node.
                     switch (publisher.Type)
                     {
-                        case PublisherType.XmlLog:
+                        case PublisherType.XmlLogger:
                             BuildXmlLoggerNode(publisher, publishersTreeNode, project.Id);
                             break;
                         case PublisherType.Email:

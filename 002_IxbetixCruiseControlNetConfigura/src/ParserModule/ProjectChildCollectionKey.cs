@@ -3,13 +3,21 @@ using System;
 namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ParserModule
 {
     /// <summary>
-    /// Parsed form of a tree key naming a project and a child item within it.
+    /// Two-part key, owning project and child Guid, used by permissions and e-mail publisher nodes.
     /// </summary>
-    struct ProjectChildCollectionKey
+    internal struct ProjectChildCollectionKey
     {
-        public Guid ProjectId { get; private set; }
+        public Guid ProjectId
+        {
+            get;
+            private set;
+        }
 
-        public Guid Id { get; private set; }
+        public Guid Id
+        {
+            get;
+            private set;
+        }
 
         public ProjectChildCollectionKey(Guid projectId, Guid id)
             : this()

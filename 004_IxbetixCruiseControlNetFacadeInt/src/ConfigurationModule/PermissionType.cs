@@ -5,7 +5,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
     /// </summary>
     public enum PermissionType
     {
-        RolePermission,
-        UserPermission
+        Role,
+        User
     }
 }

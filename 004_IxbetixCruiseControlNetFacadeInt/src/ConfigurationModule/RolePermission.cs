@@ -24,7 +24,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         public List<UserName> UserNames { get; set; }
         
         public RolePermission()
-            : base(PermissionType.RolePermission)
+            : base(PermissionType.Role)
         {
             // Starts empty so that a role with no <users> element still has a usable list.
             UserNames = new List<UserName>();

@@ -14,7 +14,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         public string User { get; set; }
 
         public UserPermission()
-            : base(PermissionType.UserPermission)
+            : base(PermissionType.User)
         {
         }
     }

@@ -15,10 +15,10 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule
                 if (childrenNodeContext.ChangedValueKey ==
                     typeof(ConfigurationModule.UserName).Name)
                 {
-                    // Throws if the child node named TreeNode_SecurityUsers is absent, since the
-                    // lookup returns null.
+                    // The user names node is the child that BuildInternalUserNamesNode names
+                    // TreeNode_UserNames.
                     var securityUserNode = childrenNodeContext.SelectedNode.Nodes[
-                        Resources.Resource.TreeNode_SecurityUsers];
+                        Resources.Resource.TreeNode_UserNames];
                     // The old node is removed before the rebuilt one is added so the child does
                     // not appear twice.
                     securityUserNode.Remove();

@@ -25,6 +25,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Category("Basic")]
         [Description("The projects of cruisecontrol.")]
         [XmlElement("project")]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Project> Projects { get; set; }
 
         public CruiseControl()

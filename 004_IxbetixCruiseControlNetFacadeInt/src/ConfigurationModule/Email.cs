@@ -63,30 +63,35 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("A set of <user> elements that define who to send emails to.")]
         [XmlArray("users")]
         [XmlArrayItem("user", Type = typeof(User))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<User> Users { get; set; }
 
         [Category("Basic")]
         [Description("A set of <group> elements that identify which the notification policy for a set of users.")]
         [XmlArray("groups")]
         [XmlArrayItem("group", Type = typeof(Group))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Group> Groups { get; set; }
 
         [Category("Basic")]
         [Description("A set of <NotificationType> elements, specifying build states for which CruiseControl.Net should send an email to the comitters of the build.")]
         [XmlArray("modifierNotificationTypes")]
         [XmlArrayItem("NotificationType",typeof(NotificationType))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<NotificationType> ModifierNotificationTypes { get; set; }
 
         [Category("Basic")]
         [Description("A set of <subject> elements that define the subject of the email, according to the state of the build (broken, fixed, ...)")]
         [XmlArray("subjectSettings")]
         [XmlArrayItem("subject", Type = typeof(Subject))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Subject> SubjectSettings { get; set; }
 
         [Category("Basic")]
         [Description("A list of xsl files that will be used to fill up the message body, if left blank the list will be taken from ccnet.exe.config or ccservice.exe.config.")]
         [XmlArray("xslFiles")]
         [XmlArrayItem("file", Type = typeof(XslFile))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<XslFile> XslFiles { get; set; }
         /// <summary>
         /// Passing PublisherType.Email lets the base class tell publisher kinds apart.

@@ -31,6 +31,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("The directory to run the process in. If relative, is a subdirectory of the Project Working Directory.")]
         [Category("Basic")]
         [XmlElement("baseDirectory")]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.FileLocationEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public string BaseDirectory { get; set; }
 
         [Description("Description used for the visualisation of the buildstage, if left empty the process name will be shown.")]

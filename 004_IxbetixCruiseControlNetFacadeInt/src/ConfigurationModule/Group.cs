@@ -27,6 +27,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("A list of notification types, determining when to send email to this group.")]
         [Category("Basic")]
         [XmlArray("notifications"), XmlArrayItem("notificationType", typeof(NotificationType))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<NotificationType> Notifications { get; set; }
 
         public Group()

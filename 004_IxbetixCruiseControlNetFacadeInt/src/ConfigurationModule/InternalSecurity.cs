@@ -16,11 +16,13 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("The users of internal sercurity.")]
         [Category("Basic")]
         [XmlArray("users"), XmlArrayItem("ldapUser", typeof(LdapUser)), XmlArrayItem("passwordUser", typeof(PasswordUser)), XmlArrayItem("userName", typeof(UserName))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<SecurityUser> Users { get; set; }
 
         [Description("The permissions of internal sercurity.")]
         [Category("Basic")]
         [XmlArray("permissions"), XmlArrayItem("rolePermission", typeof(RolePermission)), XmlArrayItem("userPermission", typeof(UserPermission))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Permission> Permissions { get; set; }
 
         /// <summary>

@@ -38,6 +38,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("List of the paths to the assemblies containing the NUnit tests to be run.")]
         [Category("Basic")]
         [XmlArray("assemblies"), XmlArrayItem("assembly", typeof(Assembly))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Assembly> Assemblies { get; set; }
 
         public NUnit()

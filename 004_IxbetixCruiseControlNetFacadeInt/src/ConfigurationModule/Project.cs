@@ -40,6 +40,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("Trigger blocks allow you to specify when CruiseControl.NET will start a new integration cycle. Specifying an empty element (<triggers />) means integrations are only ever forced manually (for example using CCTray or the Web Dashboard.) Not including a <triggers> element at all means the project will behave like a <triggers /> element (before 1.4.3 the default when not including a <triggers> was a single Interval Trigger with default configuration).")]
         [Category("Basic")]
         [XmlArray("triggers"), XmlArrayItem("intervalTrigger", typeof(IntervalTrigger)), XmlArrayItem("cronTrigger", typeof(CronTrigger))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Trigger> Triggers { get; set; }
 
         /// <summary>
@@ -48,6 +49,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("A set of Tasks to run as part of the build. A failed task will fail the build and any subsequent tasks will not run. Tasks are run sequentially, in the order they appear in the configuration.")]
         [Category("Basic")]
         [XmlArray("tasks"), XmlArrayItem("exec", typeof(Exec)), XmlArrayItem("msbuild", typeof(MSBuild)), XmlArrayItem("nunit", typeof(NUnit))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Task> Tasks { get; set; }
 
         /// <summary>
@@ -57,6 +59,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("The list of build-completed publishers used by this project.")]
         [Category("Basic")]
         [XmlArray("publishers"), XmlArrayItem("artifactcleanup", typeof(ArtifactCleanup)), XmlArrayItem("email", typeof(Email)), XmlArrayItem("xmllogger", typeof(XmlLogger))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Publisher> Publishers { get; set; }
 
         /// <summary>

@@ -21,6 +21,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Description("The users in this role.")]
         [Category("Basic")]
         [XmlArray("users"), XmlArrayItem("userName", typeof(UserName))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<UserName> UserNames { get; set; }
         
         public RolePermission()

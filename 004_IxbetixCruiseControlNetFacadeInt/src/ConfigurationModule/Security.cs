@@ -22,6 +22,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Category("Basic")]
         [Description("The permissions of internal sercurity.")]
         [XmlArray("permissions"), XmlArrayItem("rolePermission", typeof(RolePermission)), XmlArrayItem("userPermission", typeof(UserPermission))]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.MultipleTypeCollectionEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public List<Permission> Permissions { get; set; }
 
         /// <summary>

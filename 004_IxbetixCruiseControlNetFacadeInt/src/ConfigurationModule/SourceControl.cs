@@ -50,6 +50,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         [Category("Basic")]
         [Description("The working directory to use.")]
         [XmlElement("workingDirectory")]
+        [Editor("Ixbetix.CruiseControlNet.Infrastructure.Control.FileLocationEditor, Ixbetix.CruiseControlNet.Infrastructure", typeof(System.Drawing.Design.UITypeEditor))]
         public string WorkingDirectory { get; set; }
 
         /// <summary>

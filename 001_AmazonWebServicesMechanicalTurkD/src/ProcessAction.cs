@@ -51,7 +51,6 @@ namespace Amazon.WebServices.MechanicalTurk.DotNetSDK.Setup.CustomActions
             base.Commit(savedState);
 
             StringBuilder args = new StringBuilder();
-            args.Append(GetParam("cmd"));
             // Any key beginning with "arg" is appended, in the dictionary's enumeration order.
             foreach (string key in this.Context.Parameters.Keys)
             {
@@ -62,11 +61,12 @@ namespace Amazon.WebServices.MechanicalTurk.DotNetSDK.Setup.CustomActions
             }
 
             {
+                // The program named by cmd is started with the arg values as its arguments.
                 // Trimming drops the separator after the last item, and every backslash is
                 // doubled, so C:\a\b becomes C:\\a\\b.
                 string exec = args.ToString().Trim().Replace("\\", "\\\\");
 
-                Process.Start(exec);
+                Process.Start(this.Context.Parameters["cmd"].Trim(), exec);
             }
         }
     }

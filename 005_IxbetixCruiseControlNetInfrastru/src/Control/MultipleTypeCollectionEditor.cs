@@ -11,12 +11,17 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Control
         public MultipleTypeCollectionEditor(Type type)
             : base(type)
         {
-            // The collection type must expose an "Item" indexer; its type becomes the base for new
-            // items. GetProperty returns null when there is none, and this line then throws.
-            this.BaseType = type.GetProperty("Item").PropertyType;
         }
 
-        private Type BaseType { get; set; }
+        /// <summary>
+        /// The collection type must expose an "Item" indexer; its type becomes the base for new
+        /// items. GetProperty returns null when there is none, and this line then throws. It is read
+        /// from CollectionType, because Mono's base constructor already asks for the new item types.
+        /// </summary>
+        private Type BaseType
+        {
+            get { return this.CollectionType.GetProperty("Item").PropertyType; }
+        }
 
         public delegate void PropertyValueChanged(object sender, MultipleTypeCollectionEditorEventArgs eventArgs);
 

@@ -24,7 +24,8 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         public int InitialSeconds { get; set; }
 
         /// <summary>
-        /// The constructor does not assign 60, so a new instance holds 0 until set.
+        /// The constructor assigns the default 60, which the serializer omits on save, so that an
+        /// omitted attribute loads back as 60.
         /// </summary>
         [Category("Basic")]
         [DefaultValue(60)]
@@ -35,6 +36,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         public IntervalTrigger()
             : base(TriggerType.IntervalTrigger)
         {
+            Seconds = 60;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Linq;
 using BindingFlags = System.Reflection.BindingFlags;
+using MethodInfo = System.Reflection.MethodInfo;
 using System.Windows.Forms;
 using Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigTreeModule;
 using Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule;
@@ -138,6 +139,28 @@ namespace Ixbetix.CruiseControlNet.Tests
             var types = (Type[])typeof(MultipleTypeCollectionEditor)
                 .GetMethod("CreateNewItemTypes", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
             Assert.Equal(new[] { typeof(CronTrigger), typeof(IntervalTrigger) }, types.OrderBy(type => type.Name));
+        }
+
+        [Fact]
+        public void TheEditorReportsTheCollectionWhenItsFormClosesWithoutCancel()
+        {
+            var editor = new MultipleTypeCollectionEditor(typeof(System.Collections.Generic.List<Trigger>));
+            var form = (Form)typeof(MultipleTypeCollectionEditor)
+                .GetMethod("CreateCollectionForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, null);
+            object reported = null;
+            MultipleTypeCollectionEditor.ValueChangedEvent = (sender, eventArgs) => reported = eventArgs.EditValue;
+            MethodInfo closing = typeof(MultipleTypeCollectionEditor).GetMethod("collectionForm_FormClosing", BindingFlags.Instance | BindingFlags.NonPublic);
+            var triggers = new System.Collections.Generic.List<Trigger>();
+            form.GetType().GetProperty("EditValue").SetValue(form, triggers, null);
+
+            form.DialogResult = DialogResult.Cancel;
+            closing.Invoke(editor, new object[] { form, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            Assert.Null(reported);
+
+            // Mono's form closes on OK with no DialogResult set.
+            form.DialogResult = DialogResult.None;
+            closing.Invoke(editor, new object[] { form, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            Assert.Same(triggers, reported);
         }
 
         [Fact]

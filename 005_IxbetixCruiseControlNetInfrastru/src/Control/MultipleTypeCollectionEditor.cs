@@ -59,8 +59,9 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Control
             var form = sender as CollectionForm;
             if(form == null) return;
 
-            // Cancel or close without OK raises no notification.
-            if(form.DialogResult != DialogResult.OK) return;
+            // Cancel, or a close without OK, raises no notification. Mono's form closes on OK with
+            // no DialogResult set, so only Cancel is checked.
+            if(form.DialogResult == DialogResult.Cancel) return;
 
             var eventArgs = new MultipleTypeCollectionEditorEventArgs(form.EditValue);
             // Throws NullReferenceException if no handler has been assigned.

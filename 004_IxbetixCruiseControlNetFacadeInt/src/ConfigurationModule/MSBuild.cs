@@ -46,8 +46,8 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
 
         /// <summary>
         /// XmlSerializer omits &lt;timeout&gt; when the value is 600, and leaves the property
-        /// untouched when the element is absent. The constructor does not set it, so a new instance
-        /// holds 0.
+        /// untouched when the element is absent. The constructor sets it to 600, so a new instance
+        /// holds the default.
         /// </summary>
         [Description("Number of seconds to wait before assuming that the process has hung and should be killed.")]
         [Category("Basic")]
@@ -62,6 +62,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
             // element.
             Executable = String.Empty;
             Logger = String.Empty;
+            Timeout = 600;
         }
     }
 }

@@ -59,8 +59,8 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Control
             var form = sender as CollectionForm;
             if(form == null) return;
 
-            // Cancel, or a close without OK, raises no notification. Mono's form closes on OK with
-            // no DialogResult set, so only Cancel is checked.
+            // Every close except Cancel raises the notification: Mono's form closes on OK with no
+            // DialogResult set.
             if(form.DialogResult == DialogResult.Cancel) return;
 
             var eventArgs = new MultipleTypeCollectionEditorEventArgs(form.EditValue);

@@ -1,7 +1,5 @@
 using System;
-using Ixbetix.CruiseControlNet.DomainLayer.ConfigurationModule;
 using Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule;
-using Ixbetix.CruiseControlNet.DomainLayer.SerializerModule;
 using Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule;
 using Xunit;
 
@@ -13,8 +11,7 @@ namespace Ixbetix.CruiseControlNet.Tests
     /// </summary>
     public class RepositoryTests
     {
-        private readonly CruiseControl cruiseControl =
-            new Configuration(new Serializer<CruiseControl>()).Load(Fixture.Data("FullConfiguration"));
+        private readonly CruiseControl cruiseControl = Fixture.LoadFullConfiguration();
 
         private Project Alpha
         {

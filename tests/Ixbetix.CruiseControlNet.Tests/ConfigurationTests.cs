@@ -1,12 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using AopAlliance.Intercept;
 using Ixbetix.CruiseControlNet.DomainLayer.ConfigurationModule;
 using Ixbetix.CruiseControlNet.DomainLayer.SerializerModule;
 using Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule;
 using Ixbetix.CruiseControlNet.FacadeInterface.RepositoryModule;
 using Ixbetix.CruiseControlNet.FacadeInterface.SerializerModule;
+using Ixbetix.CruiseControlNet.Infrastructure.Aop.Interceptor;
 using Ixbetix.CruiseControlNet.Infrastructure.Ioc;
 using Spring.Context;
 using Spring.Context.Support;
@@ -111,6 +114,33 @@ namespace Ixbetix.CruiseControlNet.Tests
             Assert.Contains("Method-[DeSerializeFile]", written);
             Assert.Contains("Method-[DeSerialize]", written);
             Assert.Contains("[IxbetixEnd]", written);
+        }
+
+        private enum Small : byte { None, One }
+
+        private class FailingInvocation : IMethodInvocation
+        {
+            public FailingInvocation(Delegate method)
+            {
+                Method = method.Method;
+            }
+
+            public MethodInfo Method { get; private set; }
+
+            public object Proceed()
+            {
+                throw new InvalidOperationException();
+            }
+        }
+
+        [Fact]
+        public void TheSwallowedFailureOfAMethodReturningAValueGivesTheZeroOfItsType()
+        {
+            var interceptor = new NotThrowExceptionInterceptor();
+
+            Assert.Equal(Guid.Empty, interceptor.Invoke(new FailingInvocation((Func<Guid>)Guid.NewGuid)));
+            Assert.Equal(Small.None, interceptor.Invoke(new FailingInvocation((Func<Small>)(() => Small.One))));
+            Assert.Equal((sbyte)0, interceptor.Invoke(new FailingInvocation((Func<sbyte>)(() => 1))));
         }
     }
 }

@@ -32,8 +32,8 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Aop.Interceptor
             {
                 Type type = invocation.Method.ReturnType;
 
-                // Any value type not listed below, such as a struct, DateTime or Guid, falls
-                // through and null is returned. Unboxing that null to the value type will throw.
+                // Any value type not listed below, such as a struct, DateTime or Guid, gets its
+                // default instance, so that the proxy can unbox it.
                 if(type.IsValueType)
                 {
                     // This compares the type name with culture-sensitive, case-insensitive
@@ -44,9 +44,9 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Aop.Interceptor
                     }
                     else if(type.IsEnum)
                     {
-                        // This returns a boxed Int32 zero rather than an enum value; unboxing it
-                        // as an enum with a different underlying type fails.
-                        returnValue = 0;
+                        // The zero of the enum type itself, which unboxes whatever its underlying
+                        // type.
+                        returnValue = Activator.CreateInstance(type);
                     }
                     else if(type.FullName != null && type.FullName.Equals("System.Int16", StringComparison.CurrentCultureIgnoreCase))
                     {
@@ -92,11 +92,15 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Aop.Interceptor
                     }
                     else if(type.FullName != null && type.FullName.Equals("System.SByte", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        returnValue = sbyte.MinValue;
+                        returnValue = (sbyte)0;
                     }
                     else if(type.FullName != null && type.FullName.Equals("System.Byte", StringComparison.CurrentCultureIgnoreCase))
                     {
                         returnValue = byte.MinValue;
+                    }
+                    else
+                    {
+                        returnValue = Activator.CreateInstance(type);
                     }
                 }
                 else

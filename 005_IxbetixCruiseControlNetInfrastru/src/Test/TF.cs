@@ -40,13 +40,13 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Test
         /// <value>The properties.</value>
         public Dictionary<string, string> Properties {
             get {
-                // The file is loaded lazily on first access and cached. This check is not locked,
-                // so concurrent first calls may each load the file.
+                // The file is loaded lazily on first access and cached once it is read whole. This
+                // check is not locked, so concurrent first calls may each load the file.
                 if (properties == null) {
-                    properties = new Dictionary<string, string>();
+                    var loaded = new Dictionary<string, string>();
                     var document = new XmlDocument();
-                    // A missing or malformed file throws here and leaves properties as an empty
-                    // dictionary, so later calls return it empty without retrying.
+                    // A missing or malformed file throws here and nothing is cached, so the next
+                    // call tries again.
                     document.Load(filename);
 
                     if (document.DocumentElement != null) {
@@ -58,15 +58,15 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Test
                                         // attribute is absent.
                                         var key = item.Attributes["Key"].Value;
                                         var val = item.Attributes["Value"].Value;
-                                        // A duplicate key aborts loading, and keys read before it
-                                        // stay in the cache.
-                                        if (properties.ContainsKey(key)) throw new KeyReduplicateException();
-                                        properties.Add(key, val);
+                                        // A duplicate key aborts loading, and nothing is cached.
+                                        if (loaded.ContainsKey(key)) throw new KeyReduplicateException();
+                                        loaded.Add(key, val);
                                     }
                                 }
                             }
                         }
                     }
+                    properties = loaded;
                 }
 
                 return properties;

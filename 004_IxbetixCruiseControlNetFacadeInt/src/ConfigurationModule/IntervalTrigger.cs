@@ -9,8 +9,8 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
     public class IntervalTrigger:Trigger
     {
         /// <summary>
-        /// DefaultValue only informs the editor and the serializer's default check; the constructor
-        /// does not set Name, so it starts null.
+        /// The constructor assigns the default, which the serializer omits on save, so that an
+        /// omitted attribute loads back as the default.
         /// </summary>
         [Category("Basic")]
         [DefaultValue("IntervalTrigger")]
@@ -36,6 +36,7 @@ namespace Ixbetix.CruiseControlNet.FacadeInterface.ConfigurationModule
         public IntervalTrigger()
             : base(TriggerType.IntervalTrigger)
         {
+            Name = "IntervalTrigger";
             Seconds = 60;
         }
     }

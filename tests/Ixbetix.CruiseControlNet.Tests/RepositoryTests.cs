@@ -49,8 +49,7 @@ namespace Ixbetix.CruiseControlNet.Tests
             Assert.Same(Alpha.Security.Permissions[0], repository.GetProjectRolePermissionById(cruiseControl, Alpha.Id, Alpha.Security.Permissions[0].Id));
             Assert.Same(Alpha.Security.Permissions[1], repository.GetProjectUserPermissionById(cruiseControl, Alpha.Id, Alpha.Security.Permissions[1].Id));
             Assert.Null(repository.GetProjectUserPermissionById(cruiseControl, Alpha.Id, Alpha.Security.Permissions[0].Id));
-            // An unknown project is dereferenced.
-            Assert.Throws<NullReferenceException>(() => repository.GetProjectRolePermissionById(cruiseControl, Guid.NewGuid(), role.Id));
+            Assert.Null(repository.GetProjectRolePermissionById(cruiseControl, Guid.NewGuid(), role.Id));
         }
 
         [Fact]
@@ -81,8 +80,8 @@ namespace Ixbetix.CruiseControlNet.Tests
             // An assembly is looked for only under an NUnit task.
             Assert.Null(new AssemblyRepository().GetAssemblyById(cruiseControl, Alpha.Id, Alpha.Tasks[0].Id, nunit.Assemblies[0].Id));
             Assert.Null(new AssemblyRepository().GetAssemblyById(cruiseControl, Guid.NewGuid(), nunit.Id, nunit.Assemblies[0].Id));
-            Assert.Throws<NullReferenceException>(() => new SourceControlRepository().GetSourceControlById(cruiseControl, Guid.NewGuid()));
-            Assert.Throws<NullReferenceException>(() => new TriggerRepository().GetTriggerById(cruiseControl, Guid.NewGuid(), Alpha.Triggers[0].Id));
+            Assert.Null(new SourceControlRepository().GetSourceControlById(cruiseControl, Guid.NewGuid()));
+            Assert.Null(new TriggerRepository().GetTriggerById(cruiseControl, Guid.NewGuid(), Alpha.Triggers[0].Id));
         }
 
         [Fact]

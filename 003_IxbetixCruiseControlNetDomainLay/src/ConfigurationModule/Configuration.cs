@@ -41,9 +41,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.ConfigurationModule
             {
                 // The backup name puts the timestamp in front of the original name, so
                 // C:\cfg\ccnet.config saved at 2024-01-02 03:04:05 becomes
-                // C:\cfg\20240102030405ccnet.bak. A second save within the same second fails
-                // because File.Copy will not overwrite.
-                File.Copy(filePath, string.Format("{0}\\{1}{2}.bak", Path.GetDirectoryName(filePath), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetFileNameWithoutExtension(filePath)));
+                // C:\cfg\20240102030405ccnet.bak. A second save within the same second
+                // overwrites that backup with the file it replaces.
+                File.Copy(filePath, string.Format("{0}\\{1}{2}.bak", Path.GetDirectoryName(filePath), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetFileNameWithoutExtension(filePath)), true);
             }
             var content = Serializer.Serialize(cruiseControl);
             // Writes UTF-16 with a byte order mark, which matches the encoding the serialized

@@ -81,10 +81,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
         [LogException]
         public RolePermission GetProjectRolePermissionById(CruiseControl cruiseControl, Guid projectId, Guid id)
         {
-            // GetProjectById returns null for an unknown project id, and the overload below then
-            // dereferences that null project.
+            // GetProjectById returns null for an unknown project id, and null comes back for it.
             var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
-            return GetProjectRolePermissionById(project, id);
+            return project == null ? null : GetProjectRolePermissionById(project, id);
         }
 
         [LogException]
@@ -92,9 +91,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
         [ExceptionMessageBox]
         public UserPermission GetProjectUserPermissionById(CruiseControl cruiseControl, Guid projectId, Guid id)
         {
-            // An unknown project id gives a null project here, just as in the role lookup.
+            // An unknown project id gives null here, just as in the role lookup.
             var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
-            return GetProjectUserPermissionById(project, id);
+            return project == null ? null : GetProjectUserPermissionById(project, id);
         }
     }
 }

@@ -43,10 +43,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 		[NotThrowException, ExceptionMessageBox]
 		public SourceControl GetSourceControlById(CruiseControl cruiseControl, Guid projectId)
 		{
-			// There is no null check on the project. An unknown projectId makes this member access
-			// throw, and the exception attributes then log and show the error instead of
-			// rethrowing it.
-			return ProjectRepository.GetProjectById(cruiseControl, projectId).SourceControl;
+			// An unknown projectId gives a null project, and null comes back for it.
+			var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
+			return project == null ? null : project.SourceControl;
 		}
 
 		#endregion

@@ -20,10 +20,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
         [NotThrowException]
         public Trigger GetTriggerById(CruiseControl cruiseControl, Guid projectId, Guid id)
         {
-            // A project id that matches nothing gives null here, and reading its Triggers then
-            // throws.
+            // A project id that matches nothing gives null here, and null comes back for it.
             var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
-            return
+            return project == null ? null :
                 project.Triggers.Cast<Trigger>().Where(trigger => trigger.Id == id).FirstOrDefault();
         }
     }

@@ -233,6 +233,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick
 
                 LoadTree(fileName);
             }
+            open.Dispose();
         }
 
         private void SaveToolStripMenuItem_Click(object sender, EventArgs e)
@@ -249,6 +250,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick
                 SaveConfiguration(fileName);
                 LoadTree(fileName);
             }
+            save.Dispose();
         }
 
         private void ConfigTreeView_AfterSelect(object sender, TreeViewEventArgs e)

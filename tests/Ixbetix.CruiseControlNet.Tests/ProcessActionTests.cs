@@ -12,14 +12,15 @@ namespace Ixbetix.CruiseControlNet.Tests
 {
     public class ProcessActionTests : IDisposable
     {
-        // Lower case, since Mono's InstallContext lowers the parameters' values.
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        // Lower case, since Mono's InstallContext lowers the parameters' values; the space puts one
+        // in the command's own path too.
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "sidekick " + Guid.NewGuid());
 
         public ProcessActionTests()
         {
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Script, "#!/bin/sh\nfor a in \"$@\"; do echo \"[$a]\"; done > " + Output + ".part\nmv " + Output + ".part " + Output + "\n");
-            Process.Start("chmod", "+x " + Script).WaitForExit();
+            File.WriteAllText(Script, "#!/bin/sh\nfor a in \"$@\"; do echo \"[$a]\"; done > \"" + Output + ".part\"\nmv \"" + Output + ".part\" \"" + Output + "\"\n");
+            Process.Start("chmod", "+x \"" + Script + "\"").WaitForExit();
         }
 
         private string Script

@@ -229,9 +229,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick
 
             if (result == DialogResult.OK)
             {
-                String fileName = open.FileName;
-
-                LoadTree(fileName);
+                LoadTree(open.FileName);
             }
             open.Dispose();
         }

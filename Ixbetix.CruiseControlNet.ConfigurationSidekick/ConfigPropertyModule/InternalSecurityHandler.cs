@@ -16,8 +16,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigPropertyModule
             if (treeNodeIndentity.Type == TreeNodeType.InternalSecurity)
             {
                 // Throws NullReferenceException if the context has no CruiseControl.
-                var internalSecurity = getPropertiesContext.CruiseControl.InternalSecurity;
-                return internalSecurity;
+                return getPropertiesContext.CruiseControl.InternalSecurity;
             }
             return Successor.GetPropertiesObject(getPropertiesContext);
         }

@@ -16,8 +16,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigPropertyModule
             var treeNodeIndentity = GetTreeNodeIndentity(getPropertiesContext);
             if (treeNodeIndentity.Type == TreeNodeType.Project)
             {
-                var project = ProjectRepository.GetProjectById(getPropertiesContext.CruiseControl, new Guid(treeNodeIndentity.Key));
-                return project;
+                return ProjectRepository.GetProjectById(getPropertiesContext.CruiseControl, new Guid(treeNodeIndentity.Key));
             }
             // Other node types go on down the chain.
             return Successor.GetPropertiesObject(getPropertiesContext);

@@ -20,10 +20,9 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigPropertyModule
             {
                 // The key is "permissionGuid#userGuid".
                 InternalRolePermissonSecurityUserKey internalRolePermissonSecurityUserKey = InternalRolePermissonSecurityUserKeyUtil.GetKey(treeNodeIndentity.Key);
-                var securityUser = SecurityUserRepository.GetInternalRolePermissonSecurityUserById(getPropertiesContext.CruiseControl,
+                return SecurityUserRepository.GetInternalRolePermissonSecurityUserById(getPropertiesContext.CruiseControl,
                     internalRolePermissonSecurityUserKey.PermissionId,
                     internalRolePermissonSecurityUserKey.Id);
-                return securityUser;
             }
             return Successor.GetPropertiesObject(getPropertiesContext);
         }

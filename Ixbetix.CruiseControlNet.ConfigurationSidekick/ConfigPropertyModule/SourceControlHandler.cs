@@ -15,8 +15,7 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick.ConfigPropertyModule
             var treeNodeIndentity = GetTreeNodeIndentity(getPropertiesContext);
             if (treeNodeIndentity.Type == TreeNodeType.SourceControl)
             {
-                var sourceControl = SourceControlRepository.GetSourceControlById(getPropertiesContext.CruiseControl, new Guid(treeNodeIndentity.Key));
-                return sourceControl;
+                return SourceControlRepository.GetSourceControlById(getPropertiesContext.CruiseControl, new Guid(treeNodeIndentity.Key));
             }
             return Successor.GetPropertiesObject(getPropertiesContext);
         }

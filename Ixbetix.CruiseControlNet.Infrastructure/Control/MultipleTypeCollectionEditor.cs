@@ -35,7 +35,7 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Control
         {
             // Only subclasses in the same assembly as the base type are offered. The base type
             // itself is left out whenever any subclass exists.
-            var subTypeArray = Assembly.GetAssembly(this.BaseType).GetTypes().Cast<Type>()
+            var subTypeArray = Assembly.GetAssembly(this.BaseType).GetTypes()
                                        .Where(type => type.IsSubclassOf(this.BaseType))
                                        .ToArray();
 

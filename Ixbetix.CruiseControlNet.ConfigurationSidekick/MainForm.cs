@@ -327,13 +327,13 @@ namespace Ixbetix.CruiseControlNet.ConfigurationSidekick
         /// </summary>
         private void LoadTemplates()
         {
-            foreach (string o in ConfigurationManager.AppSettings.AllKeys)
+            foreach (string key in ConfigurationManager.AppSettings.AllKeys)
             {
                 ToolStripMenuItem tsMenu;
                 tsMenu = new ToolStripMenuItem();
-                tsMenu.Text = o;
+                tsMenu.Text = key;
 
-                tsMenu.Tag = ConfigurationManager.AppSettings[o];
+                tsMenu.Tag = ConfigurationManager.AppSettings[key];
                 tsMenu.Click += new EventHandler(ToolStripMenuItem_Click);
 
                 NewToolStripMenuItem.DropDownItems.Add(tsMenu);

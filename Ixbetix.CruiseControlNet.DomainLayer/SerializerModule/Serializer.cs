@@ -67,9 +67,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.SerializerModule
 
         private XmlSerializerNamespaces GetEmptyXmlSerializerNamespaces()
         {
-            var emptyNamepsaces = new XmlSerializerNamespaces();
-            emptyNamepsaces.Add(string.Empty, string.Empty);
-            return emptyNamepsaces;
+            var emptyNamespaces = new XmlSerializerNamespaces();
+            emptyNamespaces.Add(string.Empty, string.Empty);
+            return emptyNamespaces;
         }
     }
 }

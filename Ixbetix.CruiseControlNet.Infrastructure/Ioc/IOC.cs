@@ -32,10 +32,10 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Ioc
         public static IOC GetInstance()
         {
             //查看是否已存在依赖注入，不存在则创建
-            lock(LockOjbect)
+            lock(LockObject)
             {
                 // If the constructor throws, iocContext stays null and the next call tries again.
-                if(iocContext == null) lock(LockOjbect) iocContext = new IOC();
+                if(iocContext == null) lock(LockObject) iocContext = new IOC();
             }
 
             return iocContext;
@@ -51,6 +51,6 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Ioc
             this.ApplicationContext.Dispose();
         }
 
-        private static readonly object LockOjbect = new object();
+        private static readonly object LockObject = new object();
     }
 }

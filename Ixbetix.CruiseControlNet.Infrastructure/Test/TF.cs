@@ -11,7 +11,7 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Test
         /// <summary>
         /// 互斥
         /// </summary>
-        private static readonly object LockOject = new object();
+        private static readonly object LockObject = new object();
 
         /// <summary>
         /// 配置文件名称
@@ -78,9 +78,9 @@ namespace Ixbetix.CruiseControlNet.Infrastructure.Test
         /// </summary>
         /// <returns>TF.</returns>
         public static TF GetConfig() {
-            lock (LockOject) {
+            lock (LockObject) {
                 //If have not instance
-                if (configuration == null) lock (LockOject) configuration = new TF();
+                if (configuration == null) lock (LockObject) configuration = new TF();
             }
 
             return configuration;

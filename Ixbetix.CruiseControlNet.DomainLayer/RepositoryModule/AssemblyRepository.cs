@@ -58,9 +58,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 				var nunit = TaskRepository.GetTaskById(project, nunitId) as NUnit;
 				if (nunit != null)
 				{
-					// Assemblies is cast element by element, so an entry of another type throws
-					// instead of being skipped.
-					assembly = nunit.Assemblies.Cast<Assembly>().Where(
+					assembly = nunit.Assemblies.Where(
 						a => a.Id == id).FirstOrDefault();
 				}
 			}

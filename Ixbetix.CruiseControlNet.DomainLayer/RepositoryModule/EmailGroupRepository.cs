@@ -60,7 +60,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 				if (email != null)
 				{
 					// A duplicate group Id returns only the first group in list order.
-					group = email.Groups.Cast<Group>().Where(
+					group = email.Groups.Where(
 						g => g.Id == id).FirstOrDefault();
 				}
 			}

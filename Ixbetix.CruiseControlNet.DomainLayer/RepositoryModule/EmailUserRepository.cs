@@ -36,7 +36,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
                 {
                     // Returns the first recipient with a matching id, or null if there is none.
                     user =
-                        email.Users.Cast<User>().Where(
+                        email.Users.Where(
                             user1 => user1.Id == id)
                             .FirstOrDefault();
 

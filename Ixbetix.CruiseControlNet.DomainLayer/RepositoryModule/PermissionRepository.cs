@@ -24,7 +24,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // relies on every Role-typed entry being a RolePermission. The first match wins when
             // ids repeat, and null comes back when none matches.
             return
-                internalSecurity.Permissions.Cast<Permission>()
+                internalSecurity.Permissions
                     .Where(permission => permission.Type == PermissionType.Role)
                     .Cast<RolePermission>().Where(
                         rolePermission => rolePermission.Id == id)
@@ -39,7 +39,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // Same filter-then-cast as the role lookup, but for User-typed entries, which must all
             // be UserPermission instances for the cast to hold.
             return
-                internalSecurity.Permissions.Cast<Permission>()
+                internalSecurity.Permissions
                     .Where(permission => permission.Type == PermissionType.User)
                     .Cast<UserPermission>().Where(
                         userPermission => userPermission.Id == id)
@@ -54,7 +54,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // Reads project.Security.Permissions, so both project and its Security must be
             // non-null. Returns the first Role-typed permission with a matching id, or null.
             return
-                project.Security.Permissions.Cast<Permission>()
+                project.Security.Permissions
                     .Where(permission => permission.Type == PermissionType.Role)
                     .Cast<RolePermission>().Where(
                         rolePermission => rolePermission.Id == id)
@@ -69,7 +69,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // User-typed counterpart of the project role lookup, with the same non-null
             // requirements on project and Security.
             return
-                project.Security.Permissions.Cast<Permission>()
+                project.Security.Permissions
                     .Where(permission => permission.Type == PermissionType.User)
                     .Cast<UserPermission>().Where(
                         userPermission => userPermission.Id == id)

@@ -14,8 +14,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
         public Project GetProjectById(CruiseControl cruiseControl, Guid id)
         {
             // Returns the first project with this id, or null. Repeated ids are not detected.
-            var project = cruiseControl.Projects.Cast<Project>().Where(project1 => project1.Id == id).FirstOrDefault();
-            return project;
+            return cruiseControl.Projects.Where(project => project.Id == id).FirstOrDefault();
         }
 
         [LogException]
@@ -25,9 +24,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
         {
             // Compares names exactly with ordinal, case-sensitive equality. It returns the first
             // match or null, and a null name matches only projects whose Name is null.
-            var project =
-                cruiseControl.Projects.Cast<Project>().Where(project1 => project1.Name == name).FirstOrDefault();
-            return project;
+            return cruiseControl.Projects.Where(project => project.Name == name).FirstOrDefault();
         }
     }
 }

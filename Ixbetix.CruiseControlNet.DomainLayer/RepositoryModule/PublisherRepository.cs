@@ -16,7 +16,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // Returns the first publisher with this id whatever its concrete type, or null.
             // Callers narrow the type themselves.
             return
-                project.Publishers.Cast<Publisher>().Where(publisher => publisher.Id == id).FirstOrDefault();
+                project.Publishers.Where(publisher => publisher.Id == id).FirstOrDefault();
         }
     }
 }

@@ -53,11 +53,9 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 		[NotThrowException, ExceptionMessageBox]
 		public SecurityUser GetInternalSecurityUserById(InternalSecurity internalSecurity, Guid id)
 		{
-			// Users is a non-generic collection, so Cast is needed before LINQ can filter it. An
-			// entry that is not a SecurityUser makes Cast throw. A duplicate Id yields the first
-			// match.
+			// A duplicate Id yields the first match.
 			return
-				internalSecurity.Users.Cast<SecurityUser>().Where(
+				internalSecurity.Users.Where(
 					         securityUser => securityUser.Id == id).FirstOrDefault();
 		}
 
@@ -79,10 +77,8 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 			// on a null list.
 			if (rolePermission != null)
 			{
-				// Every UserName in the list is cast to SecurityUser, so one plain UserName entry
-				// throws an InvalidCastException before any Id is compared.
-				securityUser = rolePermission.UserNames.Cast<UserName>().Where(
-					userName => ((SecurityUser) userName).Id == id).FirstOrDefault();
+				securityUser = rolePermission.UserNames.Where(
+					userName => userName.Id == id).FirstOrDefault();
 			}
 			return securityUser;
 		}
@@ -108,8 +104,8 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 			// callers cannot tell which lookup failed.
 			if (rolePermission != null)
 			{
-				securityUser = rolePermission.UserNames.Cast<UserName>().Where(
-					userName => ((SecurityUser) userName).Id == id).FirstOrDefault();
+				securityUser = rolePermission.UserNames.Where(
+					userName => userName.Id == id).FirstOrDefault();
 			}
 			return securityUser;
 		}

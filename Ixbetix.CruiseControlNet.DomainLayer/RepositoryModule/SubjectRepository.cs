@@ -79,7 +79,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 				{
 					// FirstOrDefault returns the first subject whose Id matches, so duplicate Ids
 					// hide any later entries.
-					subject = email.SubjectSettings.Cast<Subject>().Where(
+					subject = email.SubjectSettings.Where(
 						s => s.Id == id).FirstOrDefault();
 				}
 			}

@@ -28,7 +28,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 		{
 			// A null project, or a null Tasks list, throws here. The attributes then log the error
 			// and show it. Only an Id with no match gives null without an error.
-			return project.Tasks.Cast<Task>().Where(t => t.Id == id).FirstOrDefault();
+			return project.Tasks.Where(t => t.Id == id).FirstOrDefault();
 		}
 
 		#endregion

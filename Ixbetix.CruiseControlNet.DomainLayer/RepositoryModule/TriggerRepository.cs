@@ -23,7 +23,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
             // A project id that matches nothing gives null here, and null comes back for it.
             var project = ProjectRepository.GetProjectById(cruiseControl, projectId);
             return project == null ? null :
-                project.Triggers.Cast<Trigger>().Where(trigger => trigger.Id == id).FirstOrDefault();
+                project.Triggers.Where(trigger => trigger.Id == id).FirstOrDefault();
         }
     }
 }

@@ -76,7 +76,7 @@ namespace Ixbetix.CruiseControlNet.DomainLayer.RepositoryModule
 				if (email != null)
 				{
 					// When several files share the same Id, only the first one is returned.
-					xslFile = email.XslFiles.Cast<XslFile>().Where(
+					xslFile = email.XslFiles.Where(
 						x => x.Id == id).FirstOrDefault();
 				}
 			}
